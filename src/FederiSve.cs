@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class FederiSve : MonoBehaviour {
+
+	public FederiSve()
+	{
+	}
+
+
+	/// <summary>
+	/// Pool lookup: the first inactive child is reused. Having no free child ends in GetChild
+	/// throwing at index childCount.
+	/// </summary>
+	public void NamestiNaPoziciji(Vector3 Pozicija)
+	{
+		int i = 0;
+		for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
+		{	
+			
+		}
+		this.transform.GetChild (i).position = Pozicija;
+		this.transform.GetChild (i).gameObject.SetActive (true);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Mega-size pool. All children active makes GetChild fail.
+/// </summary>
+public class MegaSizeSve : MonoBehaviour {
+
+
+	public MegaSizeSve()
+	{
+	}
+
+
+	public void NamestiNaPoziciji(Vector3 Pozicija)
+	{
+	int i = 0;
+	for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
+	{	
+		
+	}
+	this.transform.GetChild (i).position = Pozicija;
+	this.transform.GetChild (i).gameObject.SetActive (true);
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PlatformaKojaNestaje : MonoBehaviour
+{
+  public void Nestajem()
+  {
+    gameObject.SetActive(false);
+  }
+
+  public void UgasiSeSkocio()
+  {
+    // Triggers the fade animation, which presumably ends by calling Nestajem.
+    GetComponent<Animator>().SetTrigger("UgasiSe");
+  }
+}

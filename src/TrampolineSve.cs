@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class TrampolineSve : MonoBehaviour {
+
+	public TrampolineSve()
+	{
+	}
+
+
+	/// <summary>
+	/// Trampoline pool, with the same first-inactive-child rule.
+	/// </summary>
+	public void NamestiNaPoziciji(Vector3 Pozicija)
+	{
+	int i = 0;
+	for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
+	{	
+		
+	}
+	this.transform.GetChild (i).position = Pozicija;
+	this.transform.GetChild (i).gameObject.SetActive (true);
+	}
+}
