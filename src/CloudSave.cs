@@ -292,8 +292,8 @@ using GooglePlayGames.BasicApi.SavedGame;
         razreshenjeKonflikta += PomStringSkinovi;
         razreshenjeKonflikta += "#@#";
       
-        // Each character must be one digit and is compared on its own. Index 2 is neither compared
-        // nor copied. Local "301210" and server "120301" give "32311".
+        // Each character must be one digit and is compared on its own. Local "301210" and server
+        // "120301" give "321311".
         string PomString= string.Empty;
         // NULTI PARAMETAR PomString   RADI PROVJERE PARAMETARA
         if (int.Parse(stringList[12][0].ToString()) > int.Parse(serverList[12][0].ToString()))
@@ -313,7 +313,15 @@ using GooglePlayGames.BasicApi.SavedGame;
         {
             PomString += serverList[12][1].ToString();
         }
-        // DRUGI PARAMETAR PomString  je empty   RADI PROVJERE PARAMETARA
+        // DRUGI PARAMETAR PomString   RADI PROVJERE PARAMETARA
+        if (int.Parse(stringList[12][2].ToString()) > int.Parse(serverList[12][2].ToString()))
+        {
+            PomString += stringList[12][2].ToString();
+        }
+        else
+        {
+            PomString += serverList[12][2].ToString();
+        }
         // TRECI PARAMETAR PomString
         if (int.Parse(stringList[12][3].ToString()) > int.Parse(serverList[12][3].ToString()))
         {

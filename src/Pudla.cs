@@ -144,6 +144,7 @@ public class Pudla : MonoBehaviour
     {
         GameObject.Find("Komunikacija").SendMessage("PrekiniReklame");
         BrojkaPudlica = PlayerPrefs.GetInt("OdabranaPudla");
+        UcitajTrajanja();
         // Character 3 always begins with a head start.
         if (BrojkaPudlica == 3)
         {
