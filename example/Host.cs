@@ -11,6 +11,12 @@ public static class Host
 		Scenes.Register();
 		Engine.Reset();
 		if (prefsFile != null) PlayerPrefs.Load(prefsFile);
+		Launch();
+	}
+
+	/// <summary>Level 0, a frame, then the menu and a frame.</summary>
+	public static void Launch()
+	{
 		Engine.LoadLevel(0);
 		Engine.Step();
 		Engine.LoadLevel(1);

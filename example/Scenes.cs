@@ -349,7 +349,7 @@ public static class Scenes
 		KontrolaPlatformi k = Make("KontrolaPlatformi").AddComponent<KontrolaPlatformi>();
 		k.Generator = g;
 		Transform[] pools = Enumerable.Range(0, 9).Select(i => Make("Platforme" + i, k.transform).transform).ToArray();
-		for (int i = 0; i < 16; i++) Platform(pools[0], singles[0], 0, 0, false);
+		for (int i = 0; i < 20; i++) Platform(pools[0], singles[0], 0, 0, false);
 		for (int kind = 1; kind < singles.Length; kind++)
 			for (int i = 0; i < 8; i++) Platform(pools[kind], singles[kind], 0, 0, false);
 		for (int i = 0; i < 6; i++)

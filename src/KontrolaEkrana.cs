@@ -16,9 +16,11 @@ public class KontrolaEkrana : MonoBehaviour {
 	public void UpaliEkran(string ekran)
 	{
 		KojiEkran = int.Parse(ekran);
+		// Hidden first, so a screen that is already open is shown anew (the shop reads its tab).
 		for (int i = 0; i < Ekrani.Length; i++)
 		{
-			Ekrani[i].SetActive(i == KojiEkran);
+			Ekrani[i].SetActive(false);
 		}
+		Ekrani[KojiEkran].SetActive(true);
 	}
 }
