@@ -16,6 +16,7 @@ static class G
 		foreach ((string key, object value) in prefs)
 		{
 			if (value is int i) PlayerPrefs.SetInt(key, i);
+			else if (value is float f) PlayerPrefs.SetFloat(key, f);
 			else PlayerPrefs.SetString(key, (string)value);
 		}
 		Host.Launch();
@@ -56,11 +57,13 @@ static class G
 	public static ZvuciSkripta Sound => Obj("ZvuciSve").GetComponent<ZvuciSkripta>();
 	public static GenerishiPomociIMonstere Generator => Obj("GenerishiPomociIMonstere").GetComponent<GenerishiPomociIMonstere>();
 
+	public static Transform[] Children(Transform t) => Enumerable.Range(0, t.childCount).Select(t.GetChild).ToArray();
+
 	/// <summary>Activates the first free unit of the theme-0 platform pool at x, y.</summary>
 	public static Transform Unit(int pool, float x, float y)
 	{
 		Transform p = Poodle.SveKontrole[0].Platforme[pool];
-		Transform unit = Enumerable.Range(0, p.childCount).Select(p.GetChild).First(c => !c.gameObject.activeSelf);
+		Transform unit = Children(p).First(c => !c.gameObject.activeSelf);
 		unit.position = new Vector3(x, y, 0);
 		unit.gameObject.SetActive(true);
 		return unit;
