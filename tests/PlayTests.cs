@@ -105,8 +105,10 @@ public class PlayTests
 		Transform unit = G.Unit(5, 2, -1);
 		G.FallOnto(unit.GetChild(0));
 		Assert.Contains("UgasiSe", unit.GetComponent<Animator>().Triggers);
+		G.Body.isKinematic = true;
+		G.Wait(0.46f);
 		Assert.True(unit.gameObject.activeSelf);
-		G.Wait(0.5f);
+		G.Wait(0.04f);
 		Assert.False(unit.gameObject.activeSelf);
 	}
 

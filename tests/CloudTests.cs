@@ -1,0 +1,73 @@
+using System.Linq;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+public class CloudTests
+{
+	static readonly (string, object)[] Installed = { ("Sesija", 1), ("OtkljucaneTeme", "xxx"), ("OtkljucanePudlice", "xxxx") };
+
+	[Fact]
+	public void APurchaseSavesTheFourteenFields()
+	{
+		G.Launch(("BrojKoski", 500), ("Sesija", 1), ("OtkljucaneTeme", "xox"), ("OtkljucanePudlice", "xxxo"), ("OdabranaPudla", 4));
+		G.Run("ekran 3", "tap UpgradesDugme", "tap 2PropellerHat", "tap DugmeYes");
+		Assert.Equal("0#@#300#@#0#@#0#@#0#@#0#@#0#@#0#@#0#@#0#@#xxxo#@#xox#@#001000#@#4", G.Slot);
+	}
+
+	[Fact]
+	public void SigningInLoadsTheSlotIntoThePrefsAndTheOpenShop()
+	{
+		G.Launch(("Google", "bbb"), ("Sesija", 1), ("OtkljucaneTeme", "xxx"), ("OtkljucanePudlice", "xxxx"));
+		G.Cloud.WriteFromOtherDevice(0, Encoding.UTF8.GetBytes("900#@#2500#@#7#@#30.5#@#3#@#100#@#10#@#450#@#4#@#800#@#oxxo#@#xox#@#302010#@#1"));
+		G.Run("ekran 3", "tap PoodlesDugme");
+		Assert.True(G.Shop.KupovinaPudla[0].activeSelf);
+		G.Obj("GooglePlay").SendMessage("ToggleGoogle");
+		Assert.Equal(2500, G.Bones);
+		Assert.Equal(30.5f, PlayerPrefs.GetFloat("LongestPlayTime"));
+		Assert.Equal(new[] { 3, 0, 2, 0, 1, 0 }, new[] { "NivoMagnet", "NivoDupli", "NivoElisa", "NivoStit", "NivoRaketa", "NivoMega" }.Select(PlayerPrefs.GetInt));
+		Assert.Equal(1, PlayerPrefs.GetInt("OdabranaPudla"));
+		Assert.False(G.Shop.KupovinaPudla[0].activeSelf);
+		Assert.False(G.Shop.KupovinaPudla[3].activeSelf);
+		Assert.True(G.Shop.OkvirObeleziPudla[1].activeSelf);
+	}
+
+	[Fact]
+	public void AConflictKeepsTheLargerNumbersBothUnlocksEveryUpgradeDigitAndTheServersPoodle()
+	{
+		G.Launch(("Sesija", 1), ("PoeniBroj", 120), ("BrojKoski", 10), ("TotalGamesPlayed", 5), ("LongestPlayTime", 2f),
+			("JumpedInMonster", 1), ("TotalPlayTime", 50.5f), ("LastPlayTime", 3f), ("AverageScore", 40f), ("MissedPlatform", 9),
+			("LastScore", 7), ("OtkljucanePudlice", "oxxo"), ("OtkljucaneTeme", "xxo"), ("nivoUpgrades", "301210"), ("OdabranaPudla", 2));
+		G.Cloud.WriteFromOtherDevice(0, Encoding.UTF8.GetBytes("95#@#10#@#6#@#2.0#@#4#@#20#@#3#@#45.5#@#2#@#8#@#xoxx#@#oxx#@#120301#@#1"));
+		G.Obj("GooglePlay").SendMessage("SacuvajStanje");
+		Assert.Equal("120#@#10#@#6#@#2.0#@#4#@#50.5#@#3#@#45.5#@#9#@#8#@#ooxo#@#oxo#@#321311#@#1", G.Slot);
+		Assert.Equal("321311", PlayerPrefs.GetString("nivoUpgrades"));
+		Assert.Equal(1, PlayerPrefs.GetInt("NivoElisa"));
+		Assert.Equal(1, PlayerPrefs.GetInt("OdabranaPudla"));
+	}
+
+	[Fact]
+	public void SigningOutStopsSavingAndIsKeptAcrossAStart()
+	{
+		string file = Path.GetTempFileName();
+		try
+		{
+			Host.Start(file);
+			G.Run("ekran 1", "tap GoogleDugme");
+			Assert.Equal("Sign in", G.Text("GoogleTekst"));
+			string saved = G.Slot;
+			PlayerPrefs.SetInt("BrojKoski", 77);
+			G.Obj("GooglePlay").SendMessage("SacuvajStanje");
+			Assert.Equal(saved, G.Slot);
+			PlayerPrefs.Save();
+			Host.Start(file);
+			G.Run("ekran 1");
+			Assert.Equal("Sign in", G.Text("GoogleTekst"));
+			G.Tap("GoogleDugme");
+			Assert.Equal("Sign out", G.Text("GoogleTekst"));
+			Assert.Equal(2, PlayerPrefs.GetInt("Sesija"));
+		}
+		finally { File.Delete(file); }
+	}
+}
