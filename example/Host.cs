@@ -49,7 +49,7 @@ public static class Host
 				default: Console.WriteLine("unknown command: " + line); break;
 			}
 		}
-		catch (Exception e) when (e is FormatException || e is UnityException || e is NullReferenceException)
+		catch (Exception e)
 		{
 			Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message);
 		}

@@ -89,19 +89,19 @@ namespace UnityEngine
 			Frame++;
 			Now += FrameTime * Time.timeScale;
 			Realtime += FrameTime;
-			List<MonoBehaviour> all = Behaviours();
-			foreach (MonoBehaviour b in all.Where(b => b.isActiveAndEnabled && !b.started))
+			// Only the behaviours active when the frame began: one activated during it waits a frame.
+			List<MonoBehaviour> running = Behaviours().Where(b => b.isActiveAndEnabled).ToList();
+			foreach (MonoBehaviour b in running.Where(b => !b.started && b.isActiveAndEnabled))
 			{
 				b.started = true;
 				Guard(() => Call(b, "Start", null, false, false));
 			}
-			List<MonoBehaviour> running = all.Where(b => b.isActiveAndEnabled && b.started).ToList();
 			if (Time.timeScale > 0)
 			{
-				foreach (MonoBehaviour b in running.Where(b => b.isActiveAndEnabled)) Guard(() => Call(b, "FixedUpdate", null, false, false));
+				foreach (MonoBehaviour b in running.Where(b => b.started && b.isActiveAndEnabled)) Guard(() => Call(b, "FixedUpdate", null, false, false));
 				Physics2D.Step();
 			}
-			foreach (MonoBehaviour b in running.Where(b => b.isActiveAndEnabled)) Guard(() => Call(b, "Update", null, false, false));
+			foreach (MonoBehaviour b in running.Where(b => b.started && b.isActiveAndEnabled)) Guard(() => Call(b, "Update", null, false, false));
 			RunRoutines();
 			RunTimers();
 			Renderer.UpdateVisibility();
