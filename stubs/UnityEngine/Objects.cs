@@ -156,8 +156,6 @@ namespace UnityEngine
 		internal bool started;
 		internal bool notifiedActive;
 
-		public static void print(object message) => Debug.Log(message);
-
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine, null);
 
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);

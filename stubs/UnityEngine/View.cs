@@ -75,7 +75,7 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public enum KeyCode { None, Escape, S, Space, Return }
+	public enum KeyCode { None, Escape, S }
 
 	public static class Input
 	{
