@@ -80,7 +80,7 @@ namespace UnityEngine
 			Level = level;
 			foreach (GameObject go in Objects.Where(o => o.transform.parent == null).ToList()) Sync(go);
 			foreach (MonoBehaviour b in Behaviours().Where(b => Kept.Contains(Root(b.gameObject))))
-				Guard(() => Call(b, "OnLevelWasLoaded", level, true, false));
+				Guard(() => Call(b, "OnLevelWasLoaded", level, true));
 		}
 
 		/// <summary>One frame of 0.02 s.</summary>
@@ -94,14 +94,14 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in running.Where(b => !b.started && b.isActiveAndEnabled))
 			{
 				b.started = true;
-				Guard(() => Call(b, "Start", null, false, false));
+				Guard(() => Call(b, "Start", null, false));
 			}
 			if (Time.timeScale > 0)
 			{
-				foreach (MonoBehaviour b in running.Where(b => b.started && b.isActiveAndEnabled)) Guard(() => Call(b, "FixedUpdate", null, false, false));
+				foreach (MonoBehaviour b in running.Where(b => b.started && b.isActiveAndEnabled)) Guard(() => Call(b, "FixedUpdate", null, false));
 				Physics2D.Step();
 			}
-			foreach (MonoBehaviour b in running.Where(b => b.started && b.isActiveAndEnabled)) Guard(() => Call(b, "Update", null, false, false));
+			foreach (MonoBehaviour b in running.Where(b => b.started && b.isActiveAndEnabled)) Guard(() => Call(b, "Update", null, false));
 			RunRoutines();
 			RunTimers();
 			Renderer.UpdateVisibility();
@@ -122,7 +122,7 @@ namespace UnityEngine
 		/// <summary>The app goes to the background (true) or comes back (false).</summary>
 		public static void ApplicationPause(bool paused)
 		{
-			foreach (MonoBehaviour b in Behaviours().Where(b => b.isActiveAndEnabled)) Guard(() => Call(b, "OnApplicationPause", paused, true, false));
+			foreach (MonoBehaviour b in Behaviours().Where(b => b.isActiveAndEnabled)) Guard(() => Call(b, "OnApplicationPause", paused, true));
 		}
 
 		public static IEnumerable<T> FindAll<T>() where T : Component =>
@@ -154,7 +154,7 @@ namespace UnityEngine
 				if (active == b.notifiedActive) continue;
 				b.notifiedActive = active;
 				if (!active) Routines.Where(c => c.owner == b).ToList().ForEach(c => c.done = true);
-				Guard(() => Call(b, active ? "OnEnable" : "OnDisable", null, false, false));
+				Guard(() => Call(b, active ? "OnEnable" : "OnDisable", null, false));
 			}
 			foreach (Transform child in go.transform.children.ToList()) Sync(child.gameObject);
 		}
@@ -182,13 +182,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the method by name if the behaviour has it; tells whether it had.</summary>
-		internal static bool Call(MonoBehaviour b, string name, object value, bool hasValue, bool rethrow)
+		internal static bool Call(MonoBehaviour b, string name, object value, bool hasValue)
 		{
-			MethodInfo[] found = Methods(b.GetType(), name);
-			if (found.Length == 0) return false;
-			MethodInfo m = found.FirstOrDefault(x => x.GetParameters().Length == (hasValue ? 1 : 0)) ?? found[0];
-			try { m.Invoke(b, m.GetParameters().Length == 1 ? new[] { value } : null); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			if (Methods(b.GetType(), name).Length == 0) return false;
+			Invoke(b, name, value, hasValue);
 			return true;
 		}
 

@@ -70,7 +70,7 @@ namespace UnityEngine
 			bool found = false;
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
 			{
-				found |= Engine.Call(b, methodName, value, hasValue, true);
+				found |= Engine.Call(b, methodName, value, hasValue);
 			}
 			if (!found) throw new UnityException("SendMessage " + methodName + " has no receiver on " + name);
 		}

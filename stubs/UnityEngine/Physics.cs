@@ -91,7 +91,7 @@ namespace UnityEngine
 			{
 				if (!mine.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy || !other.enabled) continue;
 				foreach (MonoBehaviour b in body.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Engine.Guard(() => Engine.Call(b, "OnTriggerEnter2D", other, true, false));
+					Engine.Guard(() => Engine.Call(b, "OnTriggerEnter2D", other, true));
 			}
 		}
 

@@ -58,7 +58,7 @@ namespace UnityEngine
 				if (seen == r.isVisible) continue;
 				r.isVisible = seen;
 				foreach (MonoBehaviour b in r.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Engine.Guard(() => Engine.Call(b, seen ? "OnBecameVisible" : "OnBecameInvisible", null, false, false));
+					Engine.Guard(() => Engine.Call(b, seen ? "OnBecameVisible" : "OnBecameInvisible", null, false));
 			}
 		}
 	}
