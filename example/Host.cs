@@ -39,7 +39,6 @@ public static class Host
 					break;
 				case "tilt" when w.Length == 2: Input.Tilt(Number(w[1])); break;
 				case "wait" when w.Length == 2: Engine.Run(Number(w[1])); break;
-				case "ekran" when w.Length == 2: Find("KontrolaEkrana")?.SendMessage("UpaliEkran", w[1]); break;
 				case "background":
 					Engine.ApplicationPause(true);
 					Engine.ApplicationPause(false);

@@ -94,8 +94,11 @@ public static class Scenes
 		KontrolaKoski koske = BoneCounter(null);
 		VideoAds(null);
 		Make("Praznici").AddComponent<Praznici>();
+		GameObject meni = Make("GlavniMeni", active: false);
+		Button("PlayDugme", meni.transform, 0, 0.5f);
+		Button("SettingsDugme", meni.transform, 0, -0.5f);
 		GameObject[] ekrani = {
-			Make("GlavniMeni", active: false), Settings(cam), Make("PrazanEkran", active: false),
+			meni, Settings(cam), Make("PrazanEkran", active: false),
 			Shop(null, false, koske, cam, null, Make("KrajEkranMeni", active: false), Make("Rate1EkranMeni", active: false))
 		};
 		Make("KontrolaEkrana").AddComponent<KontrolaEkrana>().Ekrani = ekrani;

@@ -12,7 +12,7 @@ public class CloudTests
 	public void APurchaseSavesTheFourteenFields()
 	{
 		G.Launch(("BrojKoski", 500), ("Sesija", 1), ("OtkljucaneTeme", "xox"), ("OtkljucanePudlice", "xxxo"), ("OdabranaPudla", 4));
-		G.Run("ekran 3", "tap UpgradesDugme", "tap 2PropellerHat", "tap DugmeYes");
+		G.Run("tap PlayDugme", "tap UpgradesDugme", "tap 2PropellerHat", "tap DugmeYes");
 		Assert.Equal("0#@#300#@#0#@#0#@#0#@#0#@#0#@#0#@#0#@#0#@#xxxo#@#xox#@#001000#@#4", G.Slot);
 	}
 
@@ -21,7 +21,7 @@ public class CloudTests
 	{
 		G.Launch(("Google", "bbb"), ("Sesija", 1), ("OtkljucaneTeme", "xxx"), ("OtkljucanePudlice", "xxxx"));
 		G.Cloud.WriteFromOtherDevice(0, Encoding.UTF8.GetBytes("900#@#2500#@#7#@#30.5#@#3#@#100#@#10#@#450#@#4#@#800#@#oxxo#@#xox#@#302010#@#1"));
-		G.Run("ekran 3", "tap PoodlesDugme");
+		G.Run("tap PlayDugme", "tap PoodlesDugme");
 		Assert.True(G.Shop.KupovinaPudla[0].activeSelf);
 		G.Obj("GooglePlay").SendMessage("ToggleGoogle");
 		Assert.Equal(2500, G.Bones);
@@ -53,16 +53,19 @@ public class CloudTests
 		string file = Path.GetTempFileName();
 		try
 		{
+			KontrolaEkrana.KojiEkran = 0; // each start is a new process
 			Host.Start(file);
-			G.Run("ekran 1", "tap GoogleDugme");
+			G.Tap("SettingsDugme");
+			G.Tap("GoogleDugme");
 			Assert.Equal("Sign in", G.Text("GoogleTekst"));
 			string saved = G.Slot;
 			PlayerPrefs.SetInt("BrojKoski", 77);
 			G.Obj("GooglePlay").SendMessage("SacuvajStanje");
 			Assert.Equal(saved, G.Slot);
 			PlayerPrefs.Save();
+			KontrolaEkrana.KojiEkran = 0;
 			Host.Start(file);
-			G.Run("ekran 1");
+			G.Tap("SettingsDugme");
 			Assert.Equal("Sign in", G.Text("GoogleTekst"));
 			G.Tap("GoogleDugme");
 			Assert.Equal("Sign out", G.Text("GoogleTekst"));

@@ -13,6 +13,7 @@ static class G
 	{
 		Scenes.Register();
 		Engine.Reset();
+		KontrolaEkrana.KojiEkran = 0; // as in a new process: the menu opens on its main screen
 		foreach ((string key, object value) in prefs)
 		{
 			if (value is int i) PlayerPrefs.SetInt(key, i);

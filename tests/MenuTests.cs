@@ -1,3 +1,4 @@
+using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -7,8 +8,28 @@ public class MenuTests
 	static void OpenShop(int bones, string tab)
 	{
 		G.Launch(("BrojKoski", bones));
-		G.Run("ekran 3");
+		G.Tap("PlayDugme");
 		G.Tap(tab);
+	}
+
+	[Fact]
+	public void TheMainMenuOpensTheSettingsAndTheShopOnItsThemesTab()
+	{
+		G.Launch();
+		Assert.Equal(new[] { "PlayDugme", "SettingsDugme" }, Engine.FindAll<BoxCollider>().Select(c => c.name));
+		G.Tap("SettingsDugme");
+		Assert.NotNull(G.Obj("Settings"));
+		G.Tap("BackDugme");
+		Assert.NotNull(G.Obj("GlavniMeni"));
+		G.Tap("PlayDugme");
+		G.Tap("BankDugme");
+		G.Tap("BackDugme");
+		G.Tap("PlayDugme");
+		Assert.True(G.Shop.Deca[0].activeSelf);
+		Assert.False(G.Shop.Deca[3].activeSelf);
+		G.Tap("BackDugme");
+		G.Run("drag PlayDugme 0 -1");
+		Assert.Equal(0, KontrolaEkrana.KojiEkran);
 	}
 
 	[Fact]
@@ -104,7 +125,7 @@ public class MenuTests
 	{
 		G.Launch();
 		foreach (string key in claimed) PlayerPrefs.SetString(key, "aaa");
-		G.Run("ekran 3", "tap BankDugme");
+		G.Run("tap PlayDugme", "tap BankDugme");
 		Input.Press(Camera.main.WorldToScreenPoint(G.Obj("BankIza").transform.position));
 		G.Wait(0.02f);
 		Input.Move(Camera.main.WorldToScreenPoint(G.Obj("BankIza").transform.position + new Vector3(0, 8, 0)));
@@ -118,7 +139,7 @@ public class MenuTests
 	public void SettingsSwitchMusicSoundAndSteering()
 	{
 		G.Launch();
-		G.Run("ekran 1");
+		G.Tap("SettingsDugme");
 		G.Tap("MusicDugme");
 		G.Tap("SoundDugme");
 		G.Tap("SwipeDugme");
@@ -143,7 +164,7 @@ public class MenuTests
 	public void TheLanguageMovesByArrowOrDragAndTheShopSpeaksIt(string command, string name, string saved, string text)
 	{
 		G.Launch();
-		G.Run("ekran 1", command, "wait 1");
+		G.Run("tap SettingsDugme", command, "wait 1");
 		Assert.Equal(name, G.Text("ImeJezika"));
 		Assert.Equal(saved, PlayerPrefs.GetString("Jezik"));
 		Assert.Equal(text, ShopCeo.text2);
@@ -160,7 +181,7 @@ public class MenuTests
 	public void BackLeavesTheScreenOnceAnOpenInterstitialIsClosed(string screen, string command, bool adOpen, int shown)
 	{
 		G.Launch();
-		G.Run(screen == "Shop" ? "ekran 3" : "ekran 1");
+		G.Run(screen == "Shop" ? "tap PlayDugme" : "tap SettingsDugme");
 		Komunikacija.Chartboost = adOpen;
 		G.Run(command);
 		Assert.False(Komunikacija.Chartboost);

@@ -20,7 +20,7 @@ public class PlayTests
 	public void ThePoodleLandsBouncesScoresAndPlainPlatformsArePlacedAbove()
 	{
 		G.Launch();
-		G.Run("ekran 3", "tap Tema0", "wait 1.1");
+		G.Run("tap PlayDugme", "tap Tema0", "wait 1.1");
 		Assert.Equal(2, Engine.Level);
 		G.Wait(0.6f);
 		Assert.Equal(20f, Pudla.PoeniBroj);
