@@ -35,10 +35,9 @@ public class Koska : MonoBehaviour {
 			} else {
 				BezierTime += Time.deltaTime * 1.3f;
 			}
-			// If the target is not reached by t = 1, t wraps to 0 and the curve starts again from
-			// the start point.
+			// t stops at 1, where the curve ends on the target.
 			if (BezierTime >= 1) {
-				BezierTime = 0;
+				BezierTime = 1;
 			}
 			
 			EndX = Kuche.position.x;
