@@ -15,7 +15,7 @@ public class MagnetiSve : MonoBehaviour {
 	int i = 0;
 	for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
 	{	
-		
+		if (i == this.transform.childCount - 1) return;
 	}
 	this.transform.GetChild (i).position = Pozicija;
 	this.transform.GetChild (i).gameObject.SetActive (true);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Mega-size pool. All children active makes GetChild fail.
+/// Mega-size pool. All children active places nothing.
 /// </summary>
 public class MegaSizeSve : MonoBehaviour {
 
@@ -16,7 +16,7 @@ public class MegaSizeSve : MonoBehaviour {
 	int i = 0;
 	for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
 	{	
-		
+		if (i == this.transform.childCount - 1) return;
 	}
 	this.transform.GetChild (i).position = Pozicija;
 	this.transform.GetChild (i).gameObject.SetActive (true);

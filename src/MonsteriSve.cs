@@ -18,7 +18,7 @@ public class MonsteriSve : MonoBehaviour {
 		int i = 0;
 		for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
 		{	
-			
+			if (i == this.transform.childCount - 1) return;
 		}
 		this.transform.GetChild (i).position = Pozicija;
 		this.transform.GetChild (i).gameObject.SetActive (true);

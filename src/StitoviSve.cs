@@ -8,14 +8,14 @@ public class StitoviSve : MonoBehaviour {
 
 
 	/// <summary>
-	/// Shield pool. It reuses the first inactive child. A full pool throws.
+	/// Shield pool. It reuses the first inactive child. A full pool places nothing.
 	/// </summary>
 	public void NamestiNaPoziciji(Vector3 Pozicija)
 	{
 		int i = 0;
 		for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
 		{	
-			
+			if (i == this.transform.childCount - 1) return;
 		}
 		this.transform.GetChild (i).position = Pozicija;
 		this.transform.GetChild (i).gameObject.SetActive (true);

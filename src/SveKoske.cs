@@ -32,7 +32,7 @@ public class SveKoske : MonoBehaviour {
 		int i = 0;
 		for(; this.transform.GetChild (i).gameObject.activeInHierarchy; i++)
 		{	
-		
+			if (i == this.transform.childCount - 1) return;
 		}
 		this.transform.GetChild (i).position = Pozicija;
 		this.transform.GetChild (i).gameObject.SetActive (true);

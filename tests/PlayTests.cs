@@ -212,6 +212,15 @@ public class PlayTests
 		Assert.Contains(achievement, G.Cloud.Achievements);
 	}
 
+	[Fact]
+	public void AFullRocketPoolPlacesNoMoreRockets()
+	{
+		G.Play();
+		RaketeSve pool = G.Generator.RaketeHolder1;
+		for (int i = 0; i <= pool.transform.childCount; i++) pool.NamestiNaPoziciji(new Vector3(2, 20 + i, 0));
+		Assert.Equal(Enumerable.Range(20, pool.transform.childCount).Select(y => (float)y), G.Children(pool.transform).Select(r => r.position.y));
+	}
+
 	[Theory]
 	[InlineData("DupliHolder1", 55f)]
 	[InlineData("StitoviHolder1", 35f)]
@@ -224,14 +233,16 @@ public class PlayTests
 	}
 
 	[Theory]
-	[InlineData(true, 1)]
-	[InlineData(false, 0)]
-	public void TheMagnetDrawsAFarBone(bool magnet, int bones)
+	[InlineData(true, false, 1f, 1)]
+	[InlineData(false, false, 1f, 0)]
+	[InlineData(true, true, 0.3f, 1)]
+	public void TheMagnetDrawsAFarBoneEvenInFlight(bool magnet, bool rocket, float seconds, int bones)
 	{
 		G.Play();
 		if (magnet) Pickup("MagnetiHolder1", Feet);
+		if (rocket) Pickup("RaketeHolder1", Feet);
 		Transform bone = Pickup("KoskeHolder", PoodleAt + new Vector3(2, 2, 0));
-		G.Wait(1);
+		G.Wait(seconds);
 		Assert.Equal(magnet, !bone.gameObject.activeSelf);
 		Assert.Equal(bones, SveKoske.BrojKoske);
 	}
