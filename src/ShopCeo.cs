@@ -1148,7 +1148,8 @@ public class ShopCeo : MonoBehaviour {
                 HolderSliderBank.localPosition = Vector3.MoveTowards(HolderSliderBank.localPosition, new Vector3(HolderSliderBank.localPosition.x, Mathf.Clamp(korekcija, granicaDoleBank, GranicaGoreBank), HolderSliderBank.localPosition.z), 0.4f);
 
 
-                float postotak = ((Mathf.Clamp(korekcija, granicaDoleBank, GranicaGoreBank)) - granicaDoleBank) / (GranicaGoreBank - granicaDoleBank);
+                // A list that can't scroll stays at its lower limit.
+                float postotak = GranicaGoreBank > granicaDoleBank ? ((Mathf.Clamp(korekcija, granicaDoleBank, GranicaGoreBank)) - granicaDoleBank) / (GranicaGoreBank - granicaDoleBank) : 0f;
 
 
                 GornjiGradijentBank.color = new Color(GornjiGradijentBank.color.r, GornjiGradijentBank.color.g, GornjiGradijentBank.color.b, postotak * 5f);
