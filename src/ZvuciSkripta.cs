@@ -121,13 +121,17 @@ public class ZvuciSkripta : MonoBehaviour {
 
 	IEnumerator Resurection() 
 	{
-		// Lowers audible music to 0.3 for two seconds, then always restores it to 1.
+		// Lowers audible music to 0.3 for two seconds, then restores it to 1 unless the music was
+		// turned off meanwhile.
 		if(Pozadinska.volume > 0 && Zvuci == true)
 		{
 			Pozadinska.volume = 0.3f;
 			yield return new WaitForSeconds(2.0f);
 			
-			Pozadinska.volume = 1;
+			if(Muzika == true)
+			{
+				Pozadinska.volume = 1;
+			}
 		}
 		
 		yield return null;
