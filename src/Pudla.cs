@@ -978,7 +978,7 @@ public class Pudla : MonoBehaviour
         PokupljenStit = true;
         HoverManja.SetActive(true);
         HoverVeca.SetActive(true);
-        ResurectionText.SetActive(false);
+        ResurectionText.SetActive(true);
         HUD.SetActive(true);
         PustiZvuk(5);
         Mrtav = false;
