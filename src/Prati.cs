@@ -14,6 +14,7 @@ public class Prati : MonoBehaviour
 
   private void Start()
   {
+    prethodnaPoz = transform.position.y;
   }
 
   private void Update()
