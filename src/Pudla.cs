@@ -47,7 +47,7 @@ public class Pudla : MonoBehaviour
     public Transform SliderHolder;
     private bool Upravljanje;
     private bool MishDole;
-    private float pommm;
+    private float Pomeraj;
     private string rez;
     private float PocetnaMis;
 
@@ -137,7 +137,7 @@ public class Pudla : MonoBehaviour
 
     void PustiPozadinsku(int Poz)
     {
-        GameObject.Find("ZvuciSve").SendMessage("PromeniPozadinsku", Poz); //SENDMSG
+        GameObject.Find("ZvuciSve").SendMessage("PromeniPozadinsku", Poz);
     }   
 
     void Start()
@@ -159,13 +159,13 @@ public class Pudla : MonoBehaviour
         {
             Upravljanje = true;
         }
-        int pom = PlayerPrefs.GetInt("OdabranaTema");
+        int tema = PlayerPrefs.GetInt("OdabranaTema");
 
-        PustiPozadinsku(pom);
+        PustiPozadinsku(tema);
 
-        Kontrola = SveKontrole[pom];
-        Teme[pom].SetActive(true);
-        TemeZZZ[pom].SetActive(true);
+        Kontrola = SveKontrole[tema];
+        Teme[tema].SetActive(true);
+        TemeZZZ[tema].SetActive(true);
 
         AchGame = GameObject.Find("Achievements").GetComponent<Achievements>();
         AchGame.UcitajPodatke();
@@ -217,17 +217,17 @@ public class Pudla : MonoBehaviour
                         if (other.name == "PlatformaPrekidac")
                         {
                             PovecajPoene(21);
-                            other.transform.parent.gameObject.SendMessage("PromeniStanje"); //SENDMSG
+                            other.transform.parent.gameObject.SendMessage("PromeniStanje");
                         }
                         else if (other.name == "PlatformaPojavljivanje")
                         {
                             PovecajPoene(52); // neka stavim 52 sto je u dobrim decimalama!
-                            other.transform.parent.gameObject.SendMessage("SkocioNaMene"); //SENDMSG
+                            other.transform.parent.gameObject.SendMessage("SkocioNaMene");
                         }
                         else if (other.name == "PlatformaDetePomeranje")
                         {
                             PovecajPoene(100);
-                            other.transform.parent.gameObject.SendMessage("SkocioNaMene"); //SENDMSG
+                            other.transform.parent.gameObject.SendMessage("SkocioNaMene");
                         }
                         else if (other.name == "PlatformaDete")
                         {
@@ -243,7 +243,7 @@ public class Pudla : MonoBehaviour
                         }
                         else if (other.name == "PlatformaDeteNestaje")
                         {
-                            other.transform.parent.SendMessage("UgasiSeSkocio"); //SENDMSG
+                            other.transform.parent.SendMessage("UgasiSeSkocio");
                         }
                         else if (other.name == "PlatformaKadSkocis")
                         {
@@ -762,17 +762,17 @@ public class Pudla : MonoBehaviour
             {
                 if (MishDole)
                 {
-                    float jijiji = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10f)).x;
-                    SliderHolder.localPosition = new Vector3(Mathf.Clamp(jijiji - PocetnaMis, -0.75f, 0.75f), 0f, 0f);
+                    float TrenutnaMis = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10f)).x;
+                    SliderHolder.localPosition = new Vector3(Mathf.Clamp(TrenutnaMis - PocetnaMis, -0.75f, 0.75f), 0f, 0f);
                     // Slider steering is the drag distance divided by 25, clamped to 0.8 per
                     // physics step. Dragging 5 units from the touch point moves 0.2 per step, and
                     // the knob itself is limited to 0.75 either way.
-                    pommm = ((jijiji - PocetnaMis) / 25f);
-                    pommm = Mathf.Clamp(pommm, -0.8f, 0.8f);
+                    Pomeraj = ((TrenutnaMis - PocetnaMis) / 25f);
+                    Pomeraj = Mathf.Clamp(Pomeraj, -0.8f, 0.8f);
                 }
                 else
                 {
-                    pommm = 0;
+                    Pomeraj = 0;
                 }
             }
             else
@@ -785,15 +785,15 @@ public class Pudla : MonoBehaviour
 
                 // Tilt steering is the device's x acceleration divided by 6, clamped the same way.
                 // A full 1 g tilt gives about 0.167 per step.
-                pommm = Mathf.Clamp(move.z / 6f, -0.8f, 0.8f);
+                Pomeraj = Mathf.Clamp(move.z / 6f, -0.8f, 0.8f);
             }
 
             // Direction is a smoothed copy of the steering input and only decides which way the
             // sprites face. The 0.005 dead zone keeps small wobbles from flipping them back and
             // forth.
-            Direction = Mathf.Lerp(Direction, pommm, 0.2f);
+            Direction = Mathf.Lerp(Direction, Pomeraj, 0.2f);
             // The raw input moves the character, not the smoothed Direction.
-            transform.Translate(pommm, 0, 0);
+            transform.Translate(Pomeraj, 0, 0);
             if (Direction < -0.005f && !Levo)
             {
                 Levo = true;
@@ -882,9 +882,7 @@ public class Pudla : MonoBehaviour
     {
         Achievements AchPoginuo = GameObject.Find("Achievements").GetComponent<Achievements>();
 
-        int PrvaVred = SveKoske.BrojKoske;
-
-        AchPoginuo.Poginuo((int)maxVisina, PrvaVred);
+        AchPoginuo.Poginuo((int)maxVisina, SveKoske.BrojKoske);
         GetComponent<Rigidbody2D>().isKinematic = true;
         Debug.Log("Poginuo");
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
@@ -896,7 +894,7 @@ public class Pudla : MonoBehaviour
         // Compared before writing, so the leaderboard is only sent a new personal best.
         if ((int)PoeniBroj > PlayerPrefs.GetInt("PoeniBroj"))
         {
-            GameObject.Find("Komunikacija").SendMessage("GoogleLeaderboard", (int)PoeniBroj); //SENDMSG
+            GameObject.Find("Komunikacija").SendMessage("GoogleLeaderboard", (int)PoeniBroj);
             PlayerPrefs.SetInt("PoeniBroj", (int)PoeniBroj);
         }
         SacuvajVrednosti();
@@ -938,7 +936,7 @@ public class Pudla : MonoBehaviour
             PlayerPrefs.SetInt("MissedPlatform", MissedPlatform);
         }
 
-        GameObject.Find("GooglePlay").SendMessage("SacuvajStanje"); //SENDMSG
+        GameObject.Find("GooglePlay").SendMessage("SacuvajStanje");
     }
 
     public void Pauziraj()
