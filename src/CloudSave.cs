@@ -218,46 +218,46 @@ using GooglePlayGames.BasicApi.SavedGame;
         }
         razreshenjeKonflikta += "#@#";
 
-        var pomStrMasina = string.Empty;
+        var PomStringPudlice = string.Empty;
         // A flag is kept as "o" if either save has it. Local "oxxo" and server "xoxx" give "ooxo".
         // Both fields need at least four characters.
         if (stringList[10][0].ToString() == "o" || serverList[10][0].ToString() == "o")
         {
-            pomStrMasina = "o";
+            PomStringPudlice = "o";
         }
         else
         {
-            pomStrMasina = "x";
+            PomStringPudlice = "x";
         }
         
         if (stringList[10][1].ToString() == "o" || serverList[10][1].ToString() == "o")
         {
-            pomStrMasina += "o";
+            PomStringPudlice += "o";
         }
         else
         {
-            pomStrMasina += "x";
+            PomStringPudlice += "x";
         }
         
         if (stringList[10][2].ToString() == "o" || serverList[10][2].ToString() == "o")
         {
-            pomStrMasina += "o";
+            PomStringPudlice += "o";
         }
         else
         {
-            pomStrMasina += "x";
+            PomStringPudlice += "x";
         }
         
         if (stringList[10][3].ToString() == "o" || serverList[10][3].ToString() == "o")
         {
-            pomStrMasina += "o";
+            PomStringPudlice += "o";
         }
         else
         {
-            pomStrMasina += "x";
+            PomStringPudlice += "x";
         }
         
-        razreshenjeKonflikta += pomStrMasina;
+        razreshenjeKonflikta += PomStringPudlice;
         razreshenjeKonflikta +="#@#";
 
         string PomStringSkinovi = string.Empty;

@@ -25,10 +25,10 @@ public class Pomocna : MonoBehaviour
       {
         return;
       }
-      string text = RaycastFunct(Input.mousePosition);
-      Debug.Log("Klik gore:" + text);
+      string rez2 = RaycastFunct(Input.mousePosition);
+      Debug.Log("Klik gore:" + rez2);
       // Restart fires only when both the press and the release land on the object named "restart".
-      if (rez == text && text == "restart")
+      if (rez == rez2 && rez2 == "restart")
       {
         Pudla.Mrtav = false;
         StartCoroutine("UcitajPrvi");

@@ -33,9 +33,9 @@ public class ZvuciSkripta : MonoBehaviour {
 		DontDestroyOnLoad(this.gameObject);
 
 		// A missing key gives 0, the first theme. The stored index must be within Pozadinske.
-		int randomZv = PlayerPrefs.GetInt ("OdabranaTema");
+		int tema = PlayerPrefs.GetInt ("OdabranaTema");
 
-		Pozadinska = Pozadinske[randomZv];
+		Pozadinska = Pozadinske[tema];
 
 		if(Muzika == false)
 		{
