@@ -9,7 +9,7 @@ public class PlatformaKojaNestaje : MonoBehaviour
 
   public void UgasiSeSkocio()
   {
-    // Triggers the fade animation, which presumably ends by calling Nestajem.
+    // Triggers the fade animation, which ends by calling Nestajem.
     GetComponent<Animator>().SetTrigger("UgasiSe");
   }
 }

@@ -230,9 +230,9 @@ public class SettingsEkran : MonoBehaviour {
 		// modulo wraps it, and since C# % keeps the sign, a negative result gets 17 added: slot -1
 		// becomes 16.
 		int kojaPoz=(int)(PozicijaIdle/1.5f);
-		int kPoz=kojaPoz%17;
+		int kPoz=kojaPoz%ImenaJezika2.Length;
 		if(kPoz<0) {
-			kPoz+=17;
+			kPoz+=ImenaJezika2.Length;
 		}
 		Debug.Log("jezik treba da bude: "+kPoz);
 		ImeJezika.text=ImenaJezika[kPoz];
