@@ -25,20 +25,20 @@ public static class Host
 
 	public static void Run(string line)
 	{
-		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0) return;
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return;
 		try
 		{
-			switch (w[0])
+			switch (words[0])
 			{
-				case "tap" when w.Length == 2: Tap(w[1]); break;
-				case "drag" when w.Length == 4: Drag(w[1], Number(w[2]), Number(w[3])); break;
-				case "key" when w.Length == 2 && Enum.TryParse(w[1], out KeyCode key):
+				case "tap" when words.Length == 2: Tap(words[1]); break;
+				case "drag" when words.Length == 4: Drag(words[1], Number(words[2]), Number(words[3])); break;
+				case "key" when words.Length == 2 && Enum.TryParse(words[1], out KeyCode key):
 					Input.ReleaseKey(key);
 					Engine.Step();
 					break;
-				case "tilt" when w.Length == 2: Input.Tilt(Number(w[1])); break;
-				case "wait" when w.Length == 2: Engine.Run(Number(w[1])); break;
+				case "tilt" when words.Length == 2: Input.Tilt(Number(words[1])); break;
+				case "wait" when words.Length == 2: Engine.Run(Number(words[1])); break;
 				case "background":
 					Engine.ApplicationPause(true);
 					Engine.ApplicationPause(false);

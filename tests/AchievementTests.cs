@@ -10,14 +10,14 @@ public class AchievementTests
 	[InlineData("PolomioPlatformu", 10, "Break10Platforms")]
 	public void CountsUnlockAtTheirThresholdWithinOneGame(string count, int threshold, string id)
 	{
-		G.Launch();
-		GameObject a = G.Obj("Achievements");
+		App.Launch();
+		GameObject a = App.Obj("Achievements");
 		for (int i = 1; i < threshold; i++) a.SendMessage(count);
 		a.SendMessage("UcitajPodatke");
 		for (int i = 1; i < threshold; i++) a.SendMessage(count);
-		Assert.Empty(G.Cloud.Achievements);
+		Assert.Empty(App.Cloud.Achievements);
 		a.SendMessage(count);
-		Assert.Equal(new[] { id }, G.Cloud.Achievements);
+		Assert.Equal(new[] { id }, App.Cloud.Achievements);
 	}
 
 	[Theory]
@@ -26,22 +26,22 @@ public class AchievementTests
 	[InlineData(1000, 0, new[] { "Reach100m", "Reach500m", "Reach1000m" })]
 	public void ADeathUnlocksTheHeightsAndBonesReached(int height, int bones, string[] ids)
 	{
-		G.Launch();
-		G.Obj("Achievements").GetComponent<Achievements>().Poginuo(height, bones);
-		Assert.Equal(ids, G.Cloud.Achievements);
+		App.Launch();
+		App.Obj("Achievements").GetComponent<Achievements>().Poginuo(height, bones);
+		Assert.Equal(ids, App.Cloud.Achievements);
 	}
 
 	[Fact]
 	public void AnAchievementIsReportedOnceAndNotWhileSignedOut()
 	{
-		G.Launch();
-		G.Obj("GooglePlay").SendMessage("ToggleGoogle");
-		G.Obj("Achievements").SendMessage("UnlockNewPoodle");
-		Assert.Empty(G.Cloud.Achievements);
-		G.Obj("GooglePlay").SendMessage("ToggleGoogle");
-		G.Obj("Achievements").SendMessage("UnlockNewPoodle");
-		G.Obj("Achievements").SendMessage("UnlockNewPoodle");
-		Assert.Equal(new[] { "UnlockNewPoodle" }, G.Cloud.Achievements);
+		App.Launch();
+		App.Obj("GooglePlay").SendMessage("ToggleGoogle");
+		App.Obj("Achievements").SendMessage("UnlockNewPoodle");
+		Assert.Empty(App.Cloud.Achievements);
+		App.Obj("GooglePlay").SendMessage("ToggleGoogle");
+		App.Obj("Achievements").SendMessage("UnlockNewPoodle");
+		App.Obj("Achievements").SendMessage("UnlockNewPoodle");
+		Assert.Equal(new[] { "UnlockNewPoodle" }, App.Cloud.Achievements);
 		Assert.True(PlayerPrefs.HasKey("AchUnlockNewPoodle"));
 	}
 }

@@ -9,28 +9,28 @@ public class EndTests
 	[Fact]
 	public void EscapePausesResumeGoesOnRestartAndHomeLoadTheirLevel()
 	{
-		G.Play();
-		G.Wait(0.3f);
-		G.Run("key Escape");
-		Vector2 velocity = G.Body.velocity;
-		Assert.True(G.Obj("PauzaEkran").activeSelf);
-		Assert.Null(G.Obj("HUD"));
+		App.Play();
+		App.Wait(0.3f);
+		App.Run("key Escape");
+		Vector2 velocity = App.Body.velocity;
+		Assert.True(App.Obj("PauzaEkran").activeSelf);
+		Assert.Null(App.Obj("HUD"));
 		Assert.Equal(0f, Time.timeScale);
-		G.Wait(1);
-		G.Tap("DugmeResume");
+		App.Wait(1);
+		App.Tap("DugmeResume");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Pudla.Mrtav);
-		Assert.Equal(velocity.y, G.Body.velocity.y, 3);
-		G.Run("background");
-		Assert.NotNull(G.Obj("PauzaEkran"));
-		Pudla first = G.Poodle;
-		G.Tap("DugmeRestart");
-		G.Wait(1.1f);
-		Assert.NotSame(first, G.Poodle);
+		Assert.Equal(velocity.y, App.Body.velocity.y, 3);
+		App.Run("background");
+		Assert.NotNull(App.Obj("PauzaEkran"));
+		Pudla first = App.Poodle;
+		App.Tap("DugmeRestart");
+		App.Wait(1.1f);
+		Assert.NotSame(first, App.Poodle);
 		Assert.False(Pudla.Mrtav);
-		G.Run("key Escape");
-		G.Tap("DugmeHome");
-		G.Wait(1.1f);
+		App.Run("key Escape");
+		App.Tap("DugmeHome");
+		App.Wait(1.1f);
 		Assert.Equal(1, Engine.Level);
 	}
 
@@ -39,25 +39,25 @@ public class EndTests
 	[InlineData(true, "JumpedInMonster", "MissedPlatform")]
 	public void ADeathEndsOnTheEndScreenWithItsStatisticAndRestartGoesToTheMenu(bool monster, string counted, string notCounted)
 	{
-		G.Play(("TotalGamesPlayed", 3), ("AverageScore", 10f));
+		App.Play(("TotalGamesPlayed", 3), ("AverageScore", 10f));
 		Pudla.PoeniBroj = 30;
 		if (monster)
 		{
-			G.Body.velocity = new Vector2(0, 3);
-			G.Generator.MonsteriHolder1.NamestiNaPoziciji(G.Obj("kobeGlavni").transform.position);
-			G.Wait(0.04f);
+			App.Body.velocity = new Vector2(0, 3);
+			App.Generator.MonsteriHolder1.NamestiNaPoziciji(App.Obj("kobeGlavni").transform.position);
+			App.Wait(0.04f);
 		}
-		else G.Die();
-		Assert.Equal("300", G.Text("CenaText"));
-		G.Tap("DugmeNe");
-		Assert.Equal("30", G.Text("PoslednjiRezultat"));
+		else App.Die();
+		Assert.Equal("300", App.Text("CenaText"));
+		App.Tap("DugmeNe");
+		Assert.Equal("30", App.Text("PoslednjiRezultat"));
 		Assert.Equal(4, PlayerPrefs.GetInt("TotalGamesPlayed"));
 		Assert.Equal(15f, PlayerPrefs.GetFloat("AverageScore"));
 		Assert.Equal(1, PlayerPrefs.GetInt(counted));
 		Assert.Equal(0, PlayerPrefs.GetInt(notCounted));
 		Assert.True(Komunikacija.Chartboost);
-		G.Tap("restart");
-		G.Wait(1.1f);
+		App.Tap("restart");
+		App.Wait(1.1f);
 		Assert.Equal(1, Engine.Level);
 	}
 
@@ -66,31 +66,31 @@ public class EndTests
 	[InlineData(200, 150, "200", false)]
 	public void TheBestIsKeptAndOnlyANewOneGoesToTheLeaderboard(int best, int score, string shown, bool reported)
 	{
-		G.Play(("PoeniBroj", best));
+		App.Play(("PoeniBroj", best));
 		Pudla.PoeniBroj = score;
-		G.Die();
-		G.Tap("DugmeNe");
-		Assert.Equal(shown, G.Text("NajboljiRezultat"));
-		Assert.Equal(reported ? new long[] { score } : new long[0], G.Cloud.Scores);
+		App.Die();
+		App.Tap("DugmeNe");
+		Assert.Equal(shown, App.Text("NajboljiRezultat"));
+		Assert.Equal(reported ? new long[] { score } : new long[0], App.Cloud.Scores);
 		Assert.Equal(score, PlayerPrefs.GetInt("LastScore"));
 	}
 
 	[Fact]
 	public void APaidReviveTakesTheBonesLaunchesAndRaisesThePrice()
 	{
-		G.Play(("BrojKoski", 700));
-		G.Die();
-		G.Tap("DugmeOzivi");
-		Assert.Equal(400, G.Bones);
+		App.Play(("BrojKoski", 700));
+		App.Die();
+		App.Tap("DugmeOzivi");
+		Assert.Equal(400, App.Bones);
 		Assert.False(Pudla.Mrtav);
-		Assert.True(G.Body.velocity.y > 35 && G.Poodle.PokupljenStit);
-		Assert.Null(G.Obj("SaveYourselfEkran"));
+		Assert.True(App.Body.velocity.y > 35 && App.Poodle.PokupljenStit);
+		Assert.Null(App.Obj("SaveYourselfEkran"));
 		Assert.Equal(600, SaveYourselfEkran.CenaOzivljavanje);
-		G.Wait(2.1f);
-		G.Body.velocity = new Vector2(0, 3);
-		G.Generator.MonsteriHolder1.NamestiNaPoziciji(G.Obj("kobeGlavni").transform.position);
-		G.Wait(0.04f);
-		Assert.Equal("600", G.Text("CenaText"));
+		App.Wait(2.1f);
+		App.Body.velocity = new Vector2(0, 3);
+		App.Generator.MonsteriHolder1.NamestiNaPoziciji(App.Obj("kobeGlavni").transform.position);
+		App.Wait(0.04f);
+		Assert.Equal("600", App.Text("CenaText"));
 	}
 
 	[Theory]
@@ -98,24 +98,24 @@ public class EndTests
 	[InlineData(300, "kobeGlavni")]
 	public void WithoutBonesReviveOpensTheShopWhoseBackRevivesOrEnds(int bones, string next)
 	{
-		G.Play();
-		G.Die();
-		G.Tap("DugmeOzivi");
-		Assert.True(G.Shop.Deca[3].activeSelf);
+		App.Play();
+		App.Die();
+		App.Tap("DugmeOzivi");
+		Assert.True(App.Shop.Deca[3].activeSelf);
 		PlayerPrefs.SetInt("BrojKoski", bones);
-		G.Tap("BackDugme");
-		Assert.Null(G.Obj("Shop"));
+		App.Tap("BackDugme");
+		Assert.Null(App.Obj("Shop"));
 		Assert.Equal(bones > 0, !Pudla.Mrtav);
-		Assert.NotNull(G.Obj(next));
+		Assert.NotNull(App.Obj(next));
 		Assert.Equal(bones > 0 ? 600 : 300, SaveYourselfEkran.CenaOzivljavanje);
 	}
 
 	static void EndInSession(int stored, bool rated)
 	{
 		(string, object)[] prefs = { ("Sesija", stored), ("OtkljucaneTeme", "xxx"), ("OtkljucanePudlice", "xxxx"), ("Rejtovano", "aaa") };
-		G.Play(prefs.Take(rated ? 4 : 3).ToArray());
-		G.Die();
-		G.Tap("DugmeNe");
+		App.Play(prefs.Take(rated ? 4 : 3).ToArray());
+		App.Die();
+		App.Tap("DugmeNe");
 	}
 
 	[Theory]
@@ -125,8 +125,8 @@ public class EndTests
 	public void TheRateScreenComesInTheFourthSessionIfNeverRated(int stored, bool rated, bool rateScreen)
 	{
 		EndInSession(stored, rated);
-		Assert.Equal(rateScreen, G.Obj("Rate1Ekran") != null);
-		Assert.Equal(!rateScreen, G.Obj("KrajEkran") != null);
+		Assert.Equal(rateScreen, App.Obj("Rate1Ekran") != null);
+		Assert.Equal(!rateScreen, App.Obj("KrajEkran") != null);
 	}
 
 	[Theory]
@@ -142,11 +142,11 @@ public class EndTests
 		Console.SetOut(log);
 		try
 		{
-			G.Tap(first);
-			if (second != null) G.Tap(second);
+			App.Tap(first);
+			if (second != null) App.Tap(second);
 		}
 		finally { Console.SetOut(stdout); }
-		Assert.NotNull(G.Obj("KrajEkran"));
+		Assert.NotNull(App.Obj("KrajEkran"));
 		Assert.Equal(ad, Komunikacija.Chartboost);
 		Assert.Equal(!ad, log.ToString().Contains("OpenURL market://"));
 		Assert.Equal("aaa", PlayerPrefs.GetString("Rejtovano"));

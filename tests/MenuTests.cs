@@ -7,28 +7,28 @@ public class MenuTests
 {
 	static void OpenShop(int bones, string tab)
 	{
-		G.Launch(("BrojKoski", bones));
-		G.Tap("PlayDugme");
-		G.Tap(tab);
+		App.Launch(("BrojKoski", bones));
+		App.Tap("PlayDugme");
+		App.Tap(tab);
 	}
 
 	[Fact]
 	public void TheMainMenuOpensTheSettingsAndTheShopOnItsThemesTab()
 	{
-		G.Launch();
+		App.Launch();
 		Assert.Equal(new[] { "PlayDugme", "SettingsDugme" }, Engine.FindAll<BoxCollider>().Select(c => c.name));
-		G.Tap("SettingsDugme");
-		Assert.NotNull(G.Obj("Settings"));
-		G.Tap("BackDugme");
-		Assert.NotNull(G.Obj("GlavniMeni"));
-		G.Tap("PlayDugme");
-		G.Tap("BankDugme");
-		G.Tap("BackDugme");
-		G.Tap("PlayDugme");
-		Assert.True(G.Shop.Deca[0].activeSelf);
-		Assert.False(G.Shop.Deca[3].activeSelf);
-		G.Tap("BackDugme");
-		G.Run("drag PlayDugme 0 -1");
+		App.Tap("SettingsDugme");
+		Assert.NotNull(App.Obj("Settings"));
+		App.Tap("BackDugme");
+		Assert.NotNull(App.Obj("GlavniMeni"));
+		App.Tap("PlayDugme");
+		App.Tap("BankDugme");
+		App.Tap("BackDugme");
+		App.Tap("PlayDugme");
+		Assert.True(App.Shop.Deca[0].activeSelf);
+		Assert.False(App.Shop.Deca[3].activeSelf);
+		App.Tap("BackDugme");
+		App.Run("drag PlayDugme 0 -1");
 		Assert.Equal(0, KontrolaEkrana.KojiEkran);
 	}
 
@@ -36,23 +36,23 @@ public class MenuTests
 	public void ThemesAreBoughtSelectedAndTheChosenOneStartsTheGame()
 	{
 		OpenShop(1000, "ThemesDugme");
-		G.Tap("Tema1");
-		Assert.Equal("Are you sure you want\nto spend 600 bones?", G.Text("TextCena"));
-		G.Tap("DugmeYes");
-		Assert.Equal(400, G.Bones);
+		App.Tap("Tema1");
+		Assert.Equal("Are you sure you want\nto spend 600 bones?", App.Text("TextCena"));
+		App.Tap("DugmeYes");
+		Assert.Equal(400, App.Bones);
 		Assert.Equal("oxx", PlayerPrefs.GetString("OtkljucaneTeme"));
 		Assert.Equal(1, PlayerPrefs.GetInt("OdabranaTema"));
-		G.Tap("Tema2");
-		Assert.Null(G.Obj("ConfirmationDialog"));
-		G.Tap("DugmeGet");
-		Assert.True(G.Shop.Deca[3].activeSelf);
-		G.Tap("ThemesDugme");
-		G.Tap("Tema0");
+		App.Tap("Tema2");
+		Assert.Null(App.Obj("ConfirmationDialog"));
+		App.Tap("DugmeGet");
+		Assert.True(App.Shop.Deca[3].activeSelf);
+		App.Tap("ThemesDugme");
+		App.Tap("Tema0");
 		Assert.Equal(0, PlayerPrefs.GetInt("OdabranaTema"));
-		G.Tap("Tema0");
-		G.Wait(1.1f);
+		App.Tap("Tema0");
+		App.Wait(1.1f);
 		Assert.Equal(2, Engine.Level);
-		Assert.True(G.Poodle.Teme[0].activeSelf);
+		Assert.True(App.Poodle.Teme[0].activeSelf);
 	}
 
 	[Fact]
@@ -62,59 +62,59 @@ public class MenuTests
 		int[] prices = { 200, 400, 600 };
 		for (int level = 1; level <= 3; level++)
 		{
-			G.Tap("3Shield");
-			Assert.Contains(" " + prices[level - 1] + " ", G.Text("TextCena").Replace("\n", " "));
-			G.Tap("DugmeYes");
+			App.Tap("3Shield");
+			Assert.Contains(" " + prices[level - 1] + " ", App.Text("TextCena").Replace("\n", " "));
+			App.Tap("DugmeYes");
 			Assert.Equal(level, PlayerPrefs.GetInt("NivoStit"));
-			Assert.Equal(level + 1, G.Shop.LeveliStit.Length - System.Array.FindAll(G.Shop.LeveliStit, b => !b.activeSelf).Length);
+			Assert.Equal(level + 1, App.Shop.LeveliStit.Length - System.Array.FindAll(App.Shop.LeveliStit, b => !b.activeSelf).Length);
 		}
 		Assert.Equal("000300", PlayerPrefs.GetString("nivoUpgrades"));
-		Assert.Equal(300, G.Bones);
-		Assert.False(G.Shop.KupovinaUpgrades[3].activeSelf);
-		G.Tap("3Shield");
-		Assert.Null(G.Obj("ConfirmationDialog"));
+		Assert.Equal(300, App.Bones);
+		Assert.False(App.Shop.KupovinaUpgrades[3].activeSelf);
+		App.Tap("3Shield");
+		Assert.Null(App.Obj("ConfirmationDialog"));
 	}
 
 	[Fact]
 	public void PoodlesAreBoughtWithAnAchievementAndTheListScrollsWithinItsLimits()
 	{
 		OpenShop(1300, "PoodlesDugme");
-		G.Tap("Poodle1");
-		G.Tap("DugmeYes");
+		App.Tap("Poodle1");
+		App.Tap("DugmeYes");
 		Assert.Equal("oxxx", PlayerPrefs.GetString("OtkljucanePudlice"));
 		Assert.Equal(1, PlayerPrefs.GetInt("OdabranaPudla"));
-		Assert.Contains("UnlockNewPoodle", G.Cloud.Achievements);
-		G.Tap("Poodle2");
-		Assert.True(G.Obj("DialogGet").activeSelf);
-		G.Tap("xDugmeGet");
-		G.Run("drag Poodle0 0 1");
-		Assert.Equal(1f, G.Shop.HolderSliderPoodles.localPosition.y, 3);
-		G.Run("drag PoodlesIza 0 3");
-		Assert.Equal(1.7f, G.Shop.HolderSliderPoodles.localPosition.y, 3);
-		G.Run("drag PoodlesIza 0 -3");
-		Assert.Equal(0f, G.Shop.HolderSliderPoodles.localPosition.y, 3);
+		Assert.Contains("UnlockNewPoodle", App.Cloud.Achievements);
+		App.Tap("Poodle2");
+		Assert.True(App.Obj("DialogGet").activeSelf);
+		App.Tap("xDugmeGet");
+		App.Run("drag Poodle0 0 1");
+		Assert.Equal(1f, App.Shop.HolderSliderPoodles.localPosition.y, 3);
+		App.Run("drag PoodlesIza 0 3");
+		Assert.Equal(1.7f, App.Shop.HolderSliderPoodles.localPosition.y, 3);
+		App.Run("drag PoodlesIza 0 -3");
+		Assert.Equal(0f, App.Shop.HolderSliderPoodles.localPosition.y, 3);
 	}
 
 	[Fact]
 	public void FreeBonesPayForTheVideoTheLikesAfterTwoSecondsAndTheShares()
 	{
 		OpenShop(0, "BankDugme");
-		G.Tap("Free0");
-		Assert.Equal(300, G.Bones);
-		G.Tap("ADColonyColl");
-		Assert.Null(G.Obj("ADColonyColl"));
-		G.Tap("Free1");
-		G.Wait(1.9f);
-		Assert.Equal(300, G.Bones);
-		G.Wait(0.2f);
-		Assert.Equal(400, G.Bones);
-		Assert.Null(G.Obj("Free1"));
-		G.Tap("Free4");
-		Assert.Equal(500, G.Bones);
+		App.Tap("Free0");
+		Assert.Equal(300, App.Bones);
+		App.Tap("ADColonyColl");
+		Assert.Null(App.Obj("ADColonyColl"));
+		App.Tap("Free1");
+		App.Wait(1.9f);
+		Assert.Equal(300, App.Bones);
+		App.Wait(0.2f);
+		Assert.Equal(400, App.Bones);
+		Assert.Null(App.Obj("Free1"));
+		App.Tap("Free4");
+		Assert.Equal(500, App.Bones);
 		Assert.True(PlayerPrefs.HasKey("Tvitovao"));
-		G.Wait(3);
-		Assert.Null(G.Obj("Free4"));
-		Assert.NotNull(G.Obj("Free0"));
+		App.Wait(3);
+		Assert.Null(App.Obj("Free4"));
+		Assert.NotNull(App.Obj("Free0"));
 	}
 
 	[Theory]
@@ -123,36 +123,36 @@ public class MenuTests
 	[InlineData(new[] { "LajkovaoFBApp", "lajkovaoFBDev", "SherovaoFB", "Tvitovao", "FollowaoVK" }, 0f)]
 	public void TheBankListShrinksAsOptionsAreClaimed(string[] claimed, float limit)
 	{
-		G.Launch();
+		App.Launch();
 		foreach (string key in claimed) PlayerPrefs.SetString(key, "aaa");
-		G.Run("tap PlayDugme", "tap BankDugme");
-		Input.Press(Camera.main.WorldToScreenPoint(G.Obj("BankIza").transform.position));
-		G.Wait(0.02f);
-		Input.Move(Camera.main.WorldToScreenPoint(G.Obj("BankIza").transform.position + new Vector3(0, 8, 0)));
-		G.Wait(0.6f);
+		App.Run("tap PlayDugme", "tap BankDugme");
+		Input.Press(Camera.main.WorldToScreenPoint(App.Obj("BankIza").transform.position));
+		App.Wait(0.02f);
+		Input.Move(Camera.main.WorldToScreenPoint(App.Obj("BankIza").transform.position + new Vector3(0, 8, 0)));
+		App.Wait(0.6f);
 		Input.Release(Input.mousePosition);
-		G.Wait(0.02f);
-		Assert.Equal(limit, G.Shop.HolderSliderBank.localPosition.y, 3);
+		App.Wait(0.02f);
+		Assert.Equal(limit, App.Shop.HolderSliderBank.localPosition.y, 3);
 	}
 
 	[Fact]
 	public void SettingsSwitchMusicSoundAndSteering()
 	{
-		G.Launch();
-		G.Tap("SettingsDugme");
-		G.Tap("MusicDugme");
-		G.Tap("SoundDugme");
-		G.Tap("SwipeDugme");
+		App.Launch();
+		App.Tap("SettingsDugme");
+		App.Tap("MusicDugme");
+		App.Tap("SoundDugme");
+		App.Tap("SwipeDugme");
 		Assert.False(ZvuciSkripta.Muzika);
 		Assert.False(ZvuciSkripta.Zvuci);
-		Assert.Equal(0f, G.Sound.Pozadinske[0].volume);
+		Assert.Equal(0f, App.Sound.Pozadinske[0].volume);
 		Assert.Equal("bbb", PlayerPrefs.GetString("Muzika"));
 		Assert.Equal("bbb", PlayerPrefs.GetString("Zvuci"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Upravljanje"));
-		Assert.True(G.Obj("ZelenoSwipe").activeSelf);
-		G.Tap("MusicDugme");
-		G.Tap("TiltDugme");
-		Assert.Equal(1f, G.Sound.Pozadinske[0].volume);
+		Assert.True(App.Obj("ZelenoSwipe").activeSelf);
+		App.Tap("MusicDugme");
+		App.Tap("TiltDugme");
+		Assert.Equal(1f, App.Sound.Pozadinske[0].volume);
 		Assert.Equal("aaa", PlayerPrefs.GetString("Muzika"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Upravljanje"));
 	}
@@ -163,12 +163,12 @@ public class MenuTests
 	[InlineData("drag Scroll 3 0", "العربية", "Arapski", "هل أنت متأكد أنك تريد\nإنفاق 100 عظمة؟")]
 	public void TheLanguageMovesByArrowOrDragAndTheShopSpeaksIt(string command, string name, string saved, string text)
 	{
-		G.Launch();
-		G.Run("tap SettingsDugme", command, "wait 1");
-		Assert.Equal(name, G.Text("ImeJezika"));
+		App.Launch();
+		App.Run("tap SettingsDugme", command, "wait 1");
+		Assert.Equal(name, App.Text("ImeJezika"));
 		Assert.Equal(saved, PlayerPrefs.GetString("Jezik"));
 		Assert.Equal(text, ShopCeo.text2);
-		G.Launch(("Jezik", saved));
+		App.Launch(("Jezik", saved));
 		Assert.Equal(text, ShopCeo.text2);
 	}
 
@@ -180,24 +180,24 @@ public class MenuTests
 	[InlineData("Shop", "key Escape", false, 0)]
 	public void BackLeavesTheScreenOnceAnOpenInterstitialIsClosed(string screen, string command, bool adOpen, int shown)
 	{
-		G.Launch();
-		G.Run(screen == "Shop" ? "tap PlayDugme" : "tap SettingsDugme");
+		App.Launch();
+		App.Run(screen == "Shop" ? "tap PlayDugme" : "tap SettingsDugme");
 		Komunikacija.Chartboost = adOpen;
-		G.Run(command);
+		App.Run(command);
 		Assert.False(Komunikacija.Chartboost);
 		Assert.Equal(shown, KontrolaEkrana.KojiEkran);
-		if (command == "tap PlusDugme") Assert.True(G.Shop.Deca[3].activeSelf);
+		if (command == "tap PlusDugme") Assert.True(App.Shop.Deca[3].activeSelf);
 	}
 
 	[Fact]
 	public void EscapeInTheShopClosesTheDialogsFirst()
 	{
 		OpenShop(100, "ThemesDugme");
-		G.Tap("Tema1");
-		G.Run("key Escape");
-		Assert.NotNull(G.Obj("Shop"));
-		Assert.Null(G.Obj("DialogGet"));
-		G.Run("key Escape");
-		Assert.Null(G.Obj("Shop"));
+		App.Tap("Tema1");
+		App.Run("key Escape");
+		Assert.NotNull(App.Obj("Shop"));
+		Assert.Null(App.Obj("DialogGet"));
+		App.Run("key Escape");
+		Assert.Null(App.Obj("Shop"));
 	}
 }

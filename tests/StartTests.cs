@@ -9,15 +9,15 @@ public class StartTests
 	[Fact]
 	public void StartLoadsTheMenuAndKeepsThePersistentObjects()
 	{
-		G.Launch(("Sesija", 1), ("OdabranaTema", 2), ("OtkljucaneTeme", "oox"), ("OtkljucanePudlice", "xxxx"));
+		App.Launch(("Sesija", 1), ("OdabranaTema", 2), ("OtkljucaneTeme", "oox"), ("OtkljucanePudlice", "xxxx"));
 		Assert.Equal(1, Engine.Level);
-		Assert.True(G.Sound.Pozadinske[2].isPlaying);
-		Assert.False(G.Sound.Pozadinske[0].isPlaying);
-		GameObject[] kept = new[] { "ZvuciSve", "Komunikacija", "GooglePlay", "Achievements", "XMLParser", "ScreenShot" }.Select(G.Obj).ToArray();
+		Assert.True(App.Sound.Pozadinske[2].isPlaying);
+		Assert.False(App.Sound.Pozadinske[0].isPlaying);
+		GameObject[] kept = new[] { "ZvuciSve", "Komunikacija", "GooglePlay", "Achievements", "XMLParser", "ScreenShot" }.Select(App.Obj).ToArray();
 		Assert.DoesNotContain(null, kept);
 		Engine.LoadLevel(2);
-		Assert.Equal(kept, kept.Select(o => G.Obj(o.name)));
-		Assert.Null(G.Obj("KontrolaEkrana"));
+		Assert.Equal(kept, kept.Select(o => App.Obj(o.name)));
+		Assert.Null(App.Obj("KontrolaEkrana"));
 	}
 
 	[Theory]
@@ -25,8 +25,8 @@ public class StartTests
 	[InlineData(3, "oxx", 4, "oxx")]
 	public void SessionsAreCountedAndTheFirstSetsTheUnlockStrings(int stored, string themes, int session, string expected)
 	{
-		if (stored == 0) G.Launch();
-		else G.Launch(("Sesija", stored), ("OtkljucaneTeme", themes), ("OtkljucanePudlice", "xxxx"));
+		if (stored == 0) App.Launch();
+		else App.Launch(("Sesija", stored), ("OtkljucaneTeme", themes), ("OtkljucanePudlice", "xxxx"));
 		Assert.Equal(session, Komunikacija.Sesija);
 		Assert.Equal(session, PlayerPrefs.GetInt("Sesija"));
 		Assert.Equal(expected, PlayerPrefs.GetString("OtkljucaneTeme"));
@@ -35,17 +35,17 @@ public class StartTests
 	[Fact]
 	public void EffectsPlayOnlyWhileSoundIsOnAndLoopsStopOnEachLoad()
 	{
-		G.Launch();
-		ZvuciSkripta z = G.Sound;
-		G.Obj("ZvuciSve").SendMessage("PustiZvuk", 3);
-		G.Obj("ZvuciSve").SendMessage("PustiLoop", 1);
+		App.Launch();
+		ZvuciSkripta z = App.Sound;
+		App.Obj("ZvuciSve").SendMessage("PustiZvuk", 3);
+		App.Obj("ZvuciSve").SendMessage("PustiLoop", 1);
 		Assert.Equal(1, z.ZvuciSve[3].PlayCount);
 		Assert.True(z.LoopsSve[1].isPlaying);
 		Engine.LoadLevel(1);
 		Assert.False(z.LoopsSve[1].isPlaying);
 		ZvuciSkripta.Zvuci = false;
-		G.Obj("ZvuciSve").SendMessage("PustiZvuk", 3);
-		G.Obj("ZvuciSve").SendMessage("PustiLoop", 1);
+		App.Obj("ZvuciSve").SendMessage("PustiZvuk", 3);
+		App.Obj("ZvuciSve").SendMessage("PustiLoop", 1);
 		Assert.Equal(1, z.ZvuciSve[3].PlayCount);
 		Assert.False(z.LoopsSve[1].isPlaying);
 	}
@@ -53,13 +53,13 @@ public class StartTests
 	[Fact]
 	public void ReviveSoundLowersTheMusicForTwoSeconds()
 	{
-		G.Launch();
-		G.Obj("ZvuciSve").SendMessage("PustiZvuk", 5);
-		Assert.Equal(0.3f, G.Sound.Pozadinske[0].volume);
-		G.Wait(1.9f);
-		Assert.Equal(0.3f, G.Sound.Pozadinske[0].volume);
-		G.Wait(0.2f);
-		Assert.Equal(1f, G.Sound.Pozadinske[0].volume);
+		App.Launch();
+		App.Obj("ZvuciSve").SendMessage("PustiZvuk", 5);
+		Assert.Equal(0.3f, App.Sound.Pozadinske[0].volume);
+		App.Wait(1.9f);
+		Assert.Equal(0.3f, App.Sound.Pozadinske[0].volume);
+		App.Wait(0.2f);
+		Assert.Equal(1f, App.Sound.Pozadinske[0].volume);
 	}
 
 	[Theory]
@@ -67,19 +67,19 @@ public class StartTests
 	[InlineData("aaa", null, true, false)]
 	public void MutedChoicesAreReadBackAtStart(string music, string sound, bool musicOn, bool soundOn)
 	{
-		if (sound == null) G.Launch(("Muzika", music));
-		else G.Launch(("Muzika", music), ("Zvuci", sound));
+		if (sound == null) App.Launch(("Muzika", music));
+		else App.Launch(("Muzika", music), ("Zvuci", sound));
 		Assert.Equal(musicOn, ZvuciSkripta.Muzika);
 		Assert.Equal(soundOn, ZvuciSkripta.Zvuci);
-		Assert.Equal(musicOn ? 1f : 0f, G.Sound.Pozadinske[0].volume);
+		Assert.Equal(musicOn ? 1f : 0f, App.Sound.Pozadinske[0].volume);
 	}
 
 	[Fact]
 	public void KeySWritesAScreenshot()
 	{
-		G.Launch();
+		App.Launch();
 		DateTime before = DateTime.UtcNow.AddSeconds(-1);
-		G.Run("key S");
+		App.Run("key S");
 		string folder = Path.Combine(Directory.GetCurrentDirectory(), "Screen");
 		Assert.Contains(Directory.GetFiles(folder, "*.png"), f => File.GetLastWriteTimeUtc(f) >= before);
 	}
@@ -87,10 +87,10 @@ public class StartTests
 	[Fact]
 	public void StartingPlatformsStandOnTheSixLaneCentres()
 	{
-		G.Launch();
+		App.Launch();
 		Engine.LoadLevel(2);
-		G.Wait(0.02f);
-		Transform lanes = G.Obj("PocetnePlatforme").transform;
+		App.Wait(0.02f);
+		Transform lanes = App.Obj("PocetnePlatforme").transform;
 		float[] centres = { -2.5f, -1.5f, -0.5f, 0.5f, 1.5f, 2.5f };
 		for (int i = 0; i < lanes.childCount; i++)
 			Assert.Contains(centres, c => Math.Abs(c - lanes.GetChild(i).position.x) < 1e-4);

@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Drives the program as the host does: the scenes of example/, typed commands, frames.</summary>
-static class G
+static class App
 {
 	/// <summary>A launch with these prefs already stored by earlier sessions.</summary>
 	public static void Launch(params (string key, object value)[] prefs)
